@@ -1,10 +1,6 @@
 using UnityEngine;
 using Prime31;
 
-/// <summary>
-/// Buy buttons are hidden only in Start, so a purchase finished while this screen stays open leaves
-/// its button shown.
-/// </summary>
 public class Store_Integer : MonoBehaviour {
 
 	public GUITexture Btn_Buy_NoAds;
@@ -17,6 +13,7 @@ public class Store_Integer : MonoBehaviour {
 	}
 	
 	void Update(){
+		checkLocks();
 		if(Input.GetMouseButtonUp(0)){
 		
 					if(MenuGUI_FT.myScript.IamIn == "store"){
@@ -54,7 +51,7 @@ public class Store_Integer : MonoBehaviour {
 
 	private void checkLocks(){
 	
-		if(PlayerPrefs.GetString("NoAds") == "true"){
+		if(PlayerPrefs.GetInt("NoAdsBuy") == 1){
 			Btn_Buy_NoAds.gameObject.SetActive(false);
 		}
 

@@ -41,13 +41,15 @@ public class StoreTests
     }
 
     [Fact]
-    public void PaidTapGrantsItsProduct()
+    public void PaidTapGrantsItsProductAndHidesItsButtonOnTheNextFrame()
     {
         GoogleIAB.paid = true;
-        Program.Start();
+        var store = Program.Start();
         Program.Frame("50,225");
-        Assert.Equal(1, purchases);
         AssertGranted(5, "true");
+        Program.Frame("50,225");
+        Assert.False(store.Btn_Buy_UnLckLvlnTrucks.gameObject.activeInHierarchy);
+        Assert.Equal(1, purchases);
     }
 
     [Fact]
@@ -61,6 +63,7 @@ public class StoreTests
     }
 
     [Theory]
+    [InlineData("com.euro.bus.simulator.noads", false, true, true)]
     [InlineData("com.euro.bus.simulator.unlocklevels", true, false, true)]
     [InlineData("com.euro.bus.simulator.unlockbusesandleveles", true, false, false)]
     public void StartHidesTheButtonsOfOwnedProducts(string product, bool noAds, bool allLevels, bool levelsAndTrucks)
