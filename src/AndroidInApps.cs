@@ -36,7 +36,10 @@ public class AndroidInApps : MonoBehaviour
         }
         if (purchase.productId == "com.euro.bus.simulator.unlockallbuses")
         {
-
+            PlayerPrefs.SetString(gameEnum.Truck2UnLocked, "true");
+            PlayerPrefs.SetString(gameEnum.Truck3UnLocked, "true");
+            PlayerPrefs.SetString(gameEnum.Truck4UnLocked, "true");
+            PlayerPrefs.SetString(gameEnum.Truck5UnLocked, "true");
         }
         if (purchase.productId == "com.euro.bus.simulator.unlocklevels")
         {
@@ -93,7 +96,10 @@ public class AndroidInApps : MonoBehaviour
             }
             if (purchase.productId == "com.euro.bus.simulator.unlockallbuses")
             {
-
+                PlayerPrefs.SetString(gameEnum.Truck2UnLocked, "true");
+                PlayerPrefs.SetString(gameEnum.Truck3UnLocked, "true");
+                PlayerPrefs.SetString(gameEnum.Truck4UnLocked, "true");
+                PlayerPrefs.SetString(gameEnum.Truck5UnLocked, "true");
             }
             if (purchase.productId == "com.euro.bus.simulator.unlocklevels")
             {

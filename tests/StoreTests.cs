@@ -33,6 +33,7 @@ public class StoreTests
     [Theory]
     [InlineData("com.euro.bus.simulator.unlocklevels", 5, "")]
     [InlineData("com.euro.bus.simulator.unlockbusesandleveles", 5, "true")]
+    [InlineData("com.euro.bus.simulator.unlockallbuses", 0, "true")]
     public void StartRestoresOwnedProducts(string product, int level, string truck)
     {
         GoogleIAB.owned.Add(product);
