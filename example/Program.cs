@@ -17,18 +17,23 @@ public static class Program
     public static Store_Integer Start()
     {
         scene.Clear();
-        scene.Add(new GameObject());
-        scene[0].AddComponent<AndroidInApps>();
-        scene.Add(new GameObject());
-        scene[1].AddComponent<MenuGUI_FT>().IamIn = "store";
-        scene.Add(new GameObject());
-        var store = scene[2].AddComponent<Store_Integer>();
+        Add<AndroidInApps>();
+        Add<MenuGUI_FT>().IamIn = "store";
+        var store = Add<Store_Integer>();
         store.Btn_Buy_NoAds = Button(0);
         store.Btn_Buy_UnLckAllLevels = Button(100);
         store.Btn_Buy_UnLckLvlnTrucks = Button(200);
         foreach (var gameObject in scene)
             gameObject.SendMessage("Start");
         return store;
+    }
+
+    // A scene object holding one script.
+    static T Add<T>() where T : Component, new()
+    {
+        var gameObject = new GameObject();
+        scene.Add(gameObject);
+        return gameObject.AddComponent<T>();
     }
 
     // A 100 x 50 button at the left edge, y pixels from the bottom.
