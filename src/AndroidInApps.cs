@@ -1,7 +1,6 @@
 using UnityEngine;
 using Prime31;
 using System.Collections.Generic;
-using System.Linq;
 
 public class AndroidInApps : MonoBehaviour
 {
