@@ -17,13 +17,13 @@ public class Store_Integer : MonoBehaviour {
 		if(Input.GetMouseButtonUp(0)){
 		
 					if(MenuGUI_FT.myScript.IamIn == "store"){
-				MovementControl(Input.mousePosition);
+				BuyButtonReleased(Input.mousePosition);
 			}}
 	
 	}
 
 
-	void MovementControl(Vector2 position) {
+	void BuyButtonReleased(Vector2 position) {
 	
 		if (Btn_Buy_NoAds.GetScreenRect().Contains(position)){
 			// A hidden button still has a screen rect, so this check stops taps on an owned
