@@ -9,7 +9,6 @@ public class Store_Integer : MonoBehaviour {
 
 	void Start () {
 		checkLocks();
-		checkLocks();
 	}
 	
 	void Update(){
